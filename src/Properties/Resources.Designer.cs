@@ -2,19 +2,7 @@ namespace Launcher.Properties
 {
     internal class Resources
     {
-        private static System.Resources.ResourceManager resourceMan;
-
-        internal static System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (resourceMan == null)
-                {
-                    resourceMan = new System.Resources.ResourceManager("Launcher.Properties.Resources", typeof(Resources).Assembly);
-                }
-                return resourceMan;
-            }
-        }
+        internal static System.Resources.ResourceManager ResourceManager = new System.Resources.ResourceManager("Launcher.Properties.Resources", typeof(Resources).Assembly);
 
         internal static byte[] ico13
         {
