@@ -95,6 +95,7 @@ namespace Launcher
             userName = UserName;
             password = Password;
             System.Net.WebClient webClient = new System.Net.WebClient();
+            webClient.BaseAddress = "http://api.gameserver.example/";
             System.Collections.Specialized.NameValueCollection values = new System.Collections.Specialized.NameValueCollection
             {
             {
@@ -157,6 +158,7 @@ namespace Launcher
             password = Password;
             ConfigServer.fullname = fullname.ToLower();
             System.Net.WebClient webClient = new System.Net.WebClient();
+            webClient.BaseAddress = "http://api.gameserver.example/";
             System.Collections.Specialized.NameValueCollection values = new System.Collections.Specialized.NameValueCollection
             {
             {
