@@ -2,18 +2,18 @@ namespace Launcher.Tests
 {
     public class GameServer : System.IDisposable
     {
-        public const string Proxy = "http://127.0.0.1:8766";
+        public const int Port = 8766;
         private readonly System.Diagnostics.Process process;
 
         public GameServer()
         {
             string script = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/gameserver.py");
-            process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", script + " 8766") { UseShellExecute = false });
+            process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", script + " " + Port) { UseShellExecute = false });
             for (int i = 0; ; i++)
             {
                 try
                 {
-                    new System.Net.Sockets.TcpClient("127.0.0.1", 8766).Close();
+                    new System.Net.Sockets.TcpClient("127.0.0.1", Port).Close();
                     break;
                 }
                 catch (System.Net.Sockets.SocketException) when (i < 50)
@@ -21,7 +21,7 @@ namespace Launcher.Tests
                     System.Threading.Thread.Sleep(100);
                 }
             }
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(Proxy);
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", Port);
         }
 
         public void Dispose()
@@ -56,7 +56,7 @@ namespace Launcher.Tests
             }
             finally
             {
-                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(GameServer.Proxy);
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", GameServer.Port);
             }
         }
 
