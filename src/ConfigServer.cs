@@ -185,8 +185,8 @@ namespace Launcher
         {
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             xmlDoc.Load(linkConfig);
-            linkrequest = xmlDoc.SelectSingleNode("/root/config/REQUEST_PATH").OuterXml.Replace("<REQUEST_PATH value=\"", "").Replace("\" />", "");
-            linkflash = xmlDoc.SelectSingleNode("/root/config/FLASHSITE").OuterXml.Replace("<FLASHSITE value=\"", "").Replace("\" />", "");
+            linkrequest = xmlDoc.SelectSingleNode("/root/config/REQUEST_PATH").Attributes["value"].Value;
+            linkflash = xmlDoc.SelectSingleNode("/root/config/FLASHSITE").Attributes["value"].Value;
         }
     }
 
