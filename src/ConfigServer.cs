@@ -175,8 +175,7 @@ namespace Launcher
             },
         };
             byte[] bytes = webClient.UploadValues("api/RegLauncher", values);
-            string responseString = System.Text.Encoding.UTF8.GetString(bytes);
-            msg = responseString;
+            msg = System.Text.Encoding.UTF8.GetString(bytes);
 
             return true;
         }
